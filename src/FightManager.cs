@@ -247,6 +247,77 @@ public class FightManager : SingletonMono<FightManager>
         SetHinhChoXiNgau(mo.transform.FindChild("xingau2").gameObject, kq2);
         SetHinhChoXiNgau(mo.transform.FindChild("xingau3").gameObject, kq3);
     }
+
+    // Các nút ép kết quả: only while a round waits (dangcho) and the rule server allows it
+    // (HomeManager.useRule == 1), they change the roll that Mo will show.
+    public void HaiNai1NgauNhien()
+    {
+        DatXiNgau((int)Loai.Nai, (int)Loai.Nai, UnityEngine.Random.Range(1, 7));
+    }
+
+    public void MotCua2NgauNhien()
+    {
+        DatXiNgau((int)Loai.Cua, UnityEngine.Random.Range(1, 7), UnityEngine.Random.Range(1, 7));
+    }
+
+    public void KoBau()
+    {
+        KoLoai((int)Loai.Bau);
+    }
+
+    public void KoCua()
+    {
+        KoLoai((int)Loai.Cua);
+    }
+
+    public void KoTom()
+    {
+        KoLoai((int)Loai.Tom);
+    }
+
+    public void KoCa()
+    {
+        KoLoai((int)Loai.Ca);
+    }
+
+    public void KoGa()
+    {
+        KoLoai((int)Loai.Ga);
+    }
+
+    public void KoNai()
+    {
+        KoLoai((int)Loai.Nai);
+    }
+
+    // Each die showing loai is rolled again among the other five symbols.
+    private void KoLoai(int loai)
+    {
+        DatXiNgau(KhacLoai(kq1, loai), KhacLoai(kq2, loai), KhacLoai(kq3, loai));
+    }
+
+    private int KhacLoai(int kq, int loai)
+    {
+        if (kq != loai)
+        {
+            return kq;
+        }
+        int rand = UnityEngine.Random.Range(1, 6);
+        return rand >= loai ? rand + 1 : rand;
+    }
+
+    private void DatXiNgau(int xingau1, int xingau2, int xingau3)
+    {
+        if (dangcho && HomeManager.useRule == 1)
+        {
+            kq1 = xingau1;
+            kq2 = xingau2;
+            kq3 = xingau3;
+            SetHinhChoXiNgau(mo.transform.FindChild("xingau1").gameObject, kq1);
+            SetHinhChoXiNgau(mo.transform.FindChild("xingau2").gameObject, kq2);
+            SetHinhChoXiNgau(mo.transform.FindChild("xingau3").gameObject, kq3);
+        }
+    }
     private void KiemTra()
     {
         for (int i = 0; i < Board.transform.childCount; i++)
