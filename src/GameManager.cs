@@ -57,6 +57,7 @@ public class GameManager : SingletonMono<GameManager>
 	
 	void Start()
 	{  
+		admod = new AdMobPlugin(AD_UNI_KEY, AD_INTERSTITIAL_KEY);
 		clips=new Dictionary<int, AudioClip>();
 		clips.Add(1 , Resources.Load("Sound/home", typeof(AudioClip)) as AudioClip);
 		clips.Add(2 , Resources.Load("Sound/main", typeof(AudioClip)) as AudioClip);

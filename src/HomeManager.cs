@@ -36,6 +36,7 @@ public class HomeManager : SingletonMono<HomeManager>
 
 	// Use this for initialization
 	void Start () {
+		admod = new AdMobPlugin(AD_UNI_KEY, AD_INTERSTITIAL_KEY);
 		dialog.SetActive(false);
 		COVER.SetActive (false);
 		vibrate = PlayerPrefs.GetInt ("vibrate",1);

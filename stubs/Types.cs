@@ -131,7 +131,7 @@ namespace UnityEngine
 			Engine.objects.Remove(prefab);
 			foreach (string line in File.ReadAllLines(file).Where(l => l.Trim() != ""))
 			{
-				prefab.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Trim())).First(t => t != null));
+				prefab.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Trim()) ?? a.GetType("UnityEngine." + line.Trim())).First(t => t != null));
 			}
 			return prefab;
 		}
