@@ -26,7 +26,7 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public AnimatorState defaultState;
-		public AnimatorState state;
+		AnimatorState state;
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		double entered;
 
