@@ -184,10 +184,10 @@ public static class Example
 	/// <summary>The bowl and its controller: None -(xoc)-> Up -(end)-> Xoc -(mo)-> Mo -(end)-> None.</summary>
 	static GameObject Bowl(StateMachineBehaviour up, StateMachineBehaviour xoc)
 	{
-		AnimatorState none = new AnimatorState { name = "None", behaviours = new StateMachineBehaviour[] { new NoneStateFight() }, onBool = "xoc" };
-		AnimatorState mo = new AnimatorState { name = "Mo", length = 0.3f, behaviours = new StateMachineBehaviour[] { new MoStateFight() }, next = none };
-		AnimatorState shake = new AnimatorState { name = "Xoc", behaviours = new[] { xoc }, onBool = "mo", next = mo };
-		none.next = new AnimatorState { name = "Up", length = 0.3f, behaviours = new[] { up }, next = shake };
+		AnimatorState none = new AnimatorState { behaviours = new StateMachineBehaviour[] { new NoneStateFight() }, onBool = "xoc" };
+		AnimatorState mo = new AnimatorState { length = 0.3f, behaviours = new StateMachineBehaviour[] { new MoStateFight() }, next = none };
+		AnimatorState shake = new AnimatorState { behaviours = new[] { xoc }, onBool = "mo", next = mo };
+		none.next = new AnimatorState { length = 0.3f, behaviours = new[] { up }, next = shake };
 		GameObject dia = Pic("diaAnim");
 		dia.AddComponent<Animator>().defaultState = none;
 		return dia;

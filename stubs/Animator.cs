@@ -15,7 +15,6 @@ namespace UnityEngine
 	/// <summary>One state of the controller that the scene gives an Animator.</summary>
 	public class AnimatorState
 	{
-		public string name;
 		public float length;
 		public StateMachineBehaviour[] behaviours = new StateMachineBehaviour[0];
 		/// <summary>The bool that leads to next; null: next follows at the state's end.</summary>

@@ -42,7 +42,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return 0.02f; } }
-		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public static class Random
