@@ -29,6 +29,7 @@ public class DiChuyenDia : MonoBehaviour {
 		oriAnchor = anchor.relativeOffset;
 		gameObject.GetComponent<UI2DSprite>().enabled = false;
 		parentAnchor = transform.parent.GetComponent<UIAnchor>();
+		oriParentAnchor = parentAnchor.relativeOffset;
 		pos1 = new Vector2(0.01f,0.024f);
 		pos2 = new Vector2(-0.01f,0.022f);
 		pos3 = new Vector2(-0.015f,0.024f);

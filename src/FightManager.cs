@@ -142,9 +142,9 @@ public class FightManager : SingletonMono<FightManager>
             dir.x = -Input.acceleration.y;
             dir.z = Input.acceleration.x;
 
-            // Horizontal tilt (the y and x components of acceleration) whose squared length
-            // exceeds 1 counts as a shake.
-            if (dir.sqrMagnitude > 1)
+            // Gravity alone gives up to 1 g on the y and x components of acceleration, so only
+            // a squared length past 4 (twice gravity) counts as a shake.
+            if (dir.sqrMagnitude > 4)
             {
                 Handheld.Vibrate();
 

@@ -177,9 +177,9 @@ public class GameManager : SingletonMono<GameManager>
 			Vector3 dir = Vector3.zero;
 			dir.x = -Input.acceleration.y;
 			dir.z = Input.acceleration.x;
-			// Acceleration is in units of g, so this fires only on a tilt or shake stronger than
-			// gravity alone.
-			if (dir.sqrMagnitude > 1)
+			// Acceleration is in units of g and gravity alone gives up to 1 g on these axes, so this
+			// fires only on a shake past twice that.
+			if (dir.sqrMagnitude > 4)
 			{
 				Handheld.Vibrate();
 				Xoc();

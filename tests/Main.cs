@@ -99,6 +99,18 @@ public class MainTests : GameTest
 		Assert.Equal(shakes, log.ToString().Contains("Handheld.Vibrate"));
 	}
 
+	[Theory]
+	[InlineData("Play")]
+	[InlineData("Fight")]
+	public void A_phone_held_upright_does_not_shake(string scene)
+	{
+		Open("applyrule", "vibrate=1");
+		Tap(scene);
+		Input.acceleration = new Vector3(0.05f, -1.05f, 0);
+		Engine.Frame();
+		Assert.False(scene == "Play" ? Game.dangcho : Fight.dangcho);
+	}
+
 	[Fact]
 	public void A_phone_shake_while_a_round_waits_keeps_the_bets()
 	{
