@@ -238,12 +238,9 @@ public class FightManager : SingletonMono<FightManager>
     public void RandomXiNgau()
     {
         // Range(1, 7) gives 1..6 inclusive, matching the keys of hinh and hinh1.
-        int rd1 = UnityEngine.Random.Range(1, 7);
-        kq1 = rd1;
-        int rd2 = UnityEngine.Random.Range(1, 7);
-        kq2 = rd2;
-        int rd3 = UnityEngine.Random.Range(1, 7);
-        kq3 = rd3;
+        kq1 = UnityEngine.Random.Range(1, 7);
+        kq2 = UnityEngine.Random.Range(1, 7);
+        kq3 = UnityEngine.Random.Range(1, 7);
         SetHinhChoXiNgau(mo.transform.FindChild("xingau1").gameObject, kq1);
         SetHinhChoXiNgau(mo.transform.FindChild("xingau2").gameObject, kq2);
         SetHinhChoXiNgau(mo.transform.FindChild("xingau3").gameObject, kq3);

@@ -73,7 +73,7 @@ public class GameManager : SingletonMono<GameManager>
 			        GetComponent<AudioSource>().Stop();
 		}
 		else{
-			GetComponent<AudioSource>().clip = a as AudioClip;
+			GetComponent<AudioSource>().clip = a;
 			GetComponent<AudioSource>().Play();
 			GetComponent<AudioSource>().loop= true;
 		} // End sound of game
@@ -100,15 +100,15 @@ public class GameManager : SingletonMono<GameManager>
 		hinh.Add(3, Resources.Load("Sprites/6", typeof(Sprite)) as Sprite);
 		
 		// Keys are chip denominations in money units, from 1000 to 500000.
-		tien.Add(1*(int)1000, Resources.Load("Prefabs/Tien/1000", typeof(GameObject)) as GameObject);
-		tien.Add(2*(int)1000, Resources.Load("Prefabs/Tien/2000", typeof(GameObject)) as GameObject);
-		tien.Add(5*(int)1000, Resources.Load("Prefabs/Tien/5000", typeof(GameObject)) as GameObject);
-		tien.Add(10*(int)1000, Resources.Load("Prefabs/Tien/10000", typeof(GameObject)) as GameObject);
-		tien.Add(20*(int)1000, Resources.Load("Prefabs/Tien/20000", typeof(GameObject)) as GameObject);
-		tien.Add(50*(int)1000, Resources.Load("Prefabs/Tien/50000", typeof(GameObject)) as GameObject);
-		tien.Add(100*(int)1000, Resources.Load("Prefabs/Tien/100000", typeof(GameObject)) as GameObject);
-		tien.Add(200*(int)1000, Resources.Load("Prefabs/Tien/200000", typeof(GameObject)) as GameObject);
-		tien.Add(500*(int)1000, Resources.Load("Prefabs/Tien/500000", typeof(GameObject)) as GameObject);
+		tien.Add(1000, Resources.Load("Prefabs/Tien/1000", typeof(GameObject)) as GameObject);
+		tien.Add(2000, Resources.Load("Prefabs/Tien/2000", typeof(GameObject)) as GameObject);
+		tien.Add(5000, Resources.Load("Prefabs/Tien/5000", typeof(GameObject)) as GameObject);
+		tien.Add(10000, Resources.Load("Prefabs/Tien/10000", typeof(GameObject)) as GameObject);
+		tien.Add(20000, Resources.Load("Prefabs/Tien/20000", typeof(GameObject)) as GameObject);
+		tien.Add(50000, Resources.Load("Prefabs/Tien/50000", typeof(GameObject)) as GameObject);
+		tien.Add(100000, Resources.Load("Prefabs/Tien/100000", typeof(GameObject)) as GameObject);
+		tien.Add(200000, Resources.Load("Prefabs/Tien/200000", typeof(GameObject)) as GameObject);
+		tien.Add(500000, Resources.Load("Prefabs/Tien/500000", typeof(GameObject)) as GameObject);
 		
 		// A saved balance of zero or less is replaced by the 10000 starting amount, so a game is
 		// never started broke.
@@ -153,7 +153,7 @@ public class GameManager : SingletonMono<GameManager>
 	{
 		canOpen = false;
 		diaAnim.gameObject.SetActive(true);
-		((SpriteRenderer) diaAnim.GetComponent<SpriteRenderer>()).enabled = true;
+		diaAnim.GetComponent<SpriteRenderer>().enabled = true;
 		
 		chuaxoc = false;
 		dangcho = true;
@@ -198,7 +198,7 @@ public class GameManager : SingletonMono<GameManager>
 		if (dadanh.Count > 0 && canOpen)
 		{
 			diaAnim.gameObject.SetActive(false);
-			((SpriteRenderer) diaAnim.GetComponent<SpriteRenderer>()).enabled = false;
+			diaAnim.GetComponent<SpriteRenderer>().enabled = false;
 			
 			btnMo.SetActive(false);
 			btnXoc.SetActive(true);
@@ -252,14 +252,9 @@ public class GameManager : SingletonMono<GameManager>
 	public void RandomXiNgau()
 	{
 		// Each die is in 1..6, because the upper bound 7 is excluded.
-		int rand1 = UnityEngine.Random.Range(1, 7);  
-		kq1 = rand1;
-
-		int rand2 = UnityEngine.Random.Range(1, 7);  
-		kq2 = rand2;
-
-		int rand3 = UnityEngine.Random.Range(1, 7);  
-		kq3 = rand3;
+		kq1 = UnityEngine.Random.Range(1, 7);
+		kq2 = UnityEngine.Random.Range(1, 7);
+		kq3 = UnityEngine.Random.Range(1, 7);
 		
 		// The dice sprites are set on children of mo, which is why count re-enables mo just before
 		// rolling.
@@ -426,10 +421,6 @@ public class GameManager : SingletonMono<GameManager>
 	
 	private void KiemTra()
 	{
-		int ngautrung1 = -1;
-		int ngautrung2 = -1;
-		int ngautrung3 = -1;
-		
 		int diembandau = yourMoney;
 		
 		string s1 = GetNameXiNgau(kq1);
@@ -445,7 +436,6 @@ public class GameManager : SingletonMono<GameManager>
 			// credits 2000 + 1000 = 3000.
 			yourMoney  = yourMoney + dadanh[kq1] * 2;
 			appeared.Add(kq1);
-			ngautrung1 = kq1;
 			
 			for (int i = 0; i < Board.transform.childCount; i ++)
 			{
@@ -472,7 +462,6 @@ public class GameManager : SingletonMono<GameManager>
 			{
 				yourMoney  = yourMoney + dadanh[kq2];
 			}
-			ngautrung2 = kq2;
 			
 			for (int i = 0; i < Board.transform.childCount; i ++)
 			{
@@ -497,7 +486,6 @@ public class GameManager : SingletonMono<GameManager>
 			{
 				yourMoney  = yourMoney + dadanh[kq3];
 			}
-			ngautrung3 = kq3;
 			
 			for (int i = 0; i < Board.transform.childCount; i ++)
 			{
@@ -523,8 +511,7 @@ public class GameManager : SingletonMono<GameManager>
 				continue;
 			}
 			
-			int menhgiadangdanh = int.Parse(GetIndexXiNgau(Board.transform.GetChild(i).name) + "");
-			if (dadanh.ContainsKey(menhgiadangdanh))
+			if (dadanh.ContainsKey(GetIndexXiNgau(Board.transform.GetChild(i).name)))
 			{
 				GameObject hinhthua = (GameObject) GameObject.Instantiate(Thua, Vector3.zero, Quaternion.identity);
 				hinhthua.transform.parent = Board.transform.GetChild(i);
@@ -622,7 +609,7 @@ public class GameManager : SingletonMono<GameManager>
 	{
 		// Integer division truncates, so 2500 is shown as "2k". Every display also saves the exact
 		// balance.
-		int sotienshow =(int)(sotien/1000);
+		int sotienshow = sotien/1000;
 		lbMoney.text = sotienshow + "k";
 		PlayerPrefs.SetInt("money", sotien);
 	} // End ShowMoney(int sotien) 
@@ -634,15 +621,15 @@ public class GameManager : SingletonMono<GameManager>
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one;
 		// The shown amount is truncated to whole thousands like the balance.
-		int diemshow = (int)(diem/1000);
+		int diemshow = diem/1000;
 		if (isCong)
 		{
-			((TextMesh) go.GetComponent<TextMesh>()).text = "+" + diemshow + "k";
+			go.GetComponent<TextMesh>().text = "+" + diemshow + "k";
 			go.GetComponent<TextMesh>().color = Color.green;
 		}
 		else
 		{
-			((TextMesh) go.GetComponent<TextMesh>()).text = "-" + diemshow + "k";
+			go.GetComponent<TextMesh>().text = "-" + diemshow + "k";
 			go.GetComponent<TextMesh>().color = new Color(255, 0, 0);
 		}
 	}
