@@ -275,9 +275,7 @@ public class UIButtonManager : MonoBehaviour {
                                              SingletonMono<GameManager>.instance.menhGiaDangDanh);
 						}
 						else {
-								int tam = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Bau] +
-										SingletonMono<GameManager>.instance.menhGiaDangDanh;
-								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Bau] = tam;
+								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Bau] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 						}
 
 						// A chip appears only when a prefab exists for that stake; the money is
@@ -314,9 +312,7 @@ public class UIButtonManager : MonoBehaviour {
                                              SingletonMono<GameManager>.instance.menhGiaDangDanh);
 						}
 						else {
-								int tam = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Cua] +
-										SingletonMono<GameManager>.instance.menhGiaDangDanh;
-								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Cua] = tam;
+								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Cua] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 						}
 
 						if (SingletonMono<GameManager>.instance.tien.ContainsKey (SingletonMono<GameManager>.instance.menhGiaDangDanh)) {
@@ -349,9 +345,7 @@ public class UIButtonManager : MonoBehaviour {
                                              SingletonMono<GameManager>.instance.menhGiaDangDanh);
 						}
 						else {
-								int tam = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Tom] +
-										SingletonMono<GameManager>.instance.menhGiaDangDanh;
-								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Tom] = tam;
+								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Tom] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 						}
 
 						if (SingletonMono<GameManager>.instance.tien.ContainsKey (SingletonMono<GameManager>.instance.menhGiaDangDanh)) {
@@ -384,9 +378,7 @@ public class UIButtonManager : MonoBehaviour {
                                              SingletonMono<GameManager>.instance.menhGiaDangDanh);
 						}
 						else {
-								int tam = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Ca] +
-										SingletonMono<GameManager>.instance.menhGiaDangDanh;
-								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Ca] = tam;
+								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Ca] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 						}
 
 						if (SingletonMono<GameManager>.instance.tien.ContainsKey (SingletonMono<GameManager>.instance.menhGiaDangDanh)) {
@@ -419,9 +411,7 @@ public class UIButtonManager : MonoBehaviour {
                                              SingletonMono<GameManager>.instance.menhGiaDangDanh);
 						}
 						else {
-								int tam = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Ga] +
-										SingletonMono<GameManager>.instance.menhGiaDangDanh;
-								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Ga] = tam;
+								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Ga] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 						}
 						if (SingletonMono<GameManager>.instance.tien.ContainsKey (SingletonMono<GameManager>.instance.menhGiaDangDanh)) {
 								GameObject tien = (GameObject)Instantiate (SingletonMono<GameManager>.instance.tien [SingletonMono<GameManager>.instance.menhGiaDangDanh],
@@ -453,9 +443,7 @@ public class UIButtonManager : MonoBehaviour {
                                              SingletonMono<GameManager>.instance.menhGiaDangDanh);
 						}
 						else {
-								int tam = SingletonMono<GameManager>.instance.dadanh [(int)Loai.Nai] +
-										SingletonMono<GameManager>.instance.menhGiaDangDanh;
-								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Nai] = tam;
+								SingletonMono<GameManager>.instance.dadanh [(int)Loai.Nai] += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 						}
 						if (SingletonMono<GameManager>.instance.tien.ContainsKey (SingletonMono<GameManager>.instance.menhGiaDangDanh)) {
 								GameObject tien = (GameObject)Instantiate (SingletonMono<GameManager>.instance.tien [SingletonMono<GameManager>.instance.menhGiaDangDanh],
