@@ -360,27 +360,27 @@ public class GameManager : SingletonMono<GameManager>
 	
 	private string GetNameXiNgau(int index)
 	{
-		if (index == 1)
+		if (index == (int)Loai.Bau)
 		{
 			return "Bau";
 		}
-		else if (index == 2)
+		else if (index == (int)Loai.Cua)
 		{
 			return "Cua";
 		}
-		else if (index == 3)
+		else if (index == (int)Loai.Tom)
 		{
 			return "Tom";
 		}
-		else if (index == 4)
+		else if (index == (int)Loai.Ca)
 		{
 			return "Ca";
 		}
-		else if (index == 5)
+		else if (index == (int)Loai.Ga)
 		{
 			return "Ga";
 		}
-		else if (index == 6)
+		else if (index == (int)Loai.Nai)
 		{
 			return "Nai";
 		}
@@ -394,27 +394,27 @@ public class GameManager : SingletonMono<GameManager>
 	{
 		if (namexingau == "Bau")
 		{
-			return 1;
+			return (int)Loai.Bau;
 		}
 		else if (namexingau == "Cua")
 		{
-			return 2;
+			return (int)Loai.Cua;
 		}
 		else if (namexingau == "Tom")
 		{
-			return 3;
+			return (int)Loai.Tom;
 		}
 		else if (namexingau == "Ca")
 		{
-			return 4;
+			return (int)Loai.Ca;
 		}
 		else if (namexingau == "Ga")
 		{
-			return 5;
+			return (int)Loai.Ga;
 		}
 		else if (namexingau == "Nai")
 		{
-			return 6;
+			return (int)Loai.Nai;
 		}
 		return 1;
 	}
