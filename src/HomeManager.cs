@@ -164,7 +164,8 @@ public class HomeManager : SingletonMono<HomeManager>
 				useRule = 0;
 			}
 			Debug.LogError("userule=="+useRule);
-			// Skipped when the app quits on "closeapp", because Application.Quit comes first.
+			// Also runs on "closeapp", since Application.Quit does not return early, and then saves
+			// useRule as loaded.
 			PlayerPrefs.SetInt("userule",useRule);
 		}
 		
